@@ -11,6 +11,7 @@ using Obnotra.SoftFrontPanel.Data;
 using Obnotra.Lxi;
 using Obnotra.Lxi.Communication;
 using Obnotra.Lxi.Piplx;
+using PerpetuumSoft.Instrumentation.Windows.Forms;
 
 namespace ProgrammableResistorSFP
 {
@@ -178,7 +179,7 @@ namespace ProgrammableResistorSFP
         private void sfp_CardStatus(Card card, ref IDictionary<string, object> data)
         {
             // Simulation has no card to query, so a fixed status is reported.
-            if (Mode != SfpMode.OfflineWithSimulation) 
+            if (Mode != SfpMode.Simulation) 
             {
                 data["Status"] = ((PiplxCardInfo)card.Info).Diagnostic() + " (" + ((PiplxCardInfo)card.Info).Status() + ")";
             } 
@@ -226,7 +227,7 @@ namespace ProgrammableResistorSFP
 
                 // For a real card the simulation description is still loaded for the matching card
                 // type, because _demo is read later even when hardware is present.
-                if ((Mode == SfpMode.Offline) || (Mode == SfpMode.Online))
+                if ((Mode == SfpMode.Pxi) || (Mode == SfpMode.Lxi))
                 {
                     for (int i = 0; i < Config.CardsDefinition.Cards.Count; i++)
                     {
