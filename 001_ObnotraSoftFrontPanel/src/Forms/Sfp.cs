@@ -912,6 +912,12 @@ namespace Obnotra.SoftFrontPanel.Forms
         /// </summary>
         private void Application_Idle(object sender, EventArgs e)
         {
+            // Mono raises Idle on every thread's message loop, the splash screen's too; only the
+            // form's own thread, once the form has its window, may stop the splash screen.
+            if (!IsHandleCreated || InvokeRequired)
+            {
+                return;
+            }
             // Bring the form to the top.
             if (Environment.OSVersion.Platform != PlatformID.Unix)
             {

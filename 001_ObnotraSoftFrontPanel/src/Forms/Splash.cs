@@ -15,6 +15,10 @@ namespace Obnotra.SoftFrontPanel.Forms
     public class SplashScreen : Form
     {
         private static SplashScreen screen;
+        /// <summary>
+        /// Set once the splash has its window, so that StopSplashScreen always finds one to close.
+        /// </summary>
+        private static readonly ManualResetEvent shown = new ManualResetEvent(false);
         CloseSplashDelegate close;
         StateSplashDelegate state;
 
@@ -32,9 +36,8 @@ namespace Obnotra.SoftFrontPanel.Forms
         /// </summary>
         void InternalCloseSplash()
         {
-            SplashScreen.screen.Close();
-            SplashScreen.screen.Dispose();
-            SplashScreen.screen = null;
+            this.Close();
+            this.Dispose();
         }
 
         void InternalState(string status)
@@ -72,6 +75,7 @@ namespace Obnotra.SoftFrontPanel.Forms
         private void SplashScreen_Load(object sender, EventArgs e)
         {
             this.piProgressBar.StartProgress();
+            shown.Set();
         }
 
         private void SplashScreen_FormClosed(object sender, FormClosedEventArgs e)
@@ -87,15 +91,19 @@ namespace Obnotra.SoftFrontPanel.Forms
             Thread thread = new Thread(new ThreadStart(DoSplash));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
+            shown.Reset();
             thread.Start();
+            shown.WaitOne();
             Application.DoEvents();
         }
 
         public static void StopSplashScreen()
         {
             Application.DoEvents();
-            if (SplashScreen.screen != null)
-                SplashScreen.screen.Invoke(SplashScreen.screen.close);
+            // Taken once, so that two threads stopping it at the same time close it only once.
+            SplashScreen splash = Interlocked.Exchange(ref SplashScreen.screen, null);
+            if (splash != null)
+                splash.Invoke(splash.close);
             Application.DoEvents();
         }
 

@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Windows.Forms;
+using Obnotra.SoftFrontPanel.Forms;
+using Xunit;
+using static ProgrammableResistorSFP.Tests.Ui;
+
+namespace ProgrammableResistorSFP.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void StartsWithTheSplashThenTheMainWindowInLxiMode()
+        {
+            Run(form =>
+            {
+                WaitFor(() => Field<SplashScreen>(typeof(SplashScreen), "screen") == null);
+                Assert.Equal(new[] { "Demo", "PXI", "LXI" }, new[] { "radSimulation", "radPXI", "radLXI" }.Select(n => Get<RadioButton>(form, n).Text));
+                Assert.True(Get<RadioButton>(form, "radLXI").Checked);
+                var find = Get<Button>(form, "btnFindCards");
+                Assert.False(find.Enabled);
+                Get<TextBox>(form, "txtIPAddress").Text = "127.0.0.1";
+                Assert.True(find.Enabled);
+                Get<TextBox>(form, "txtIPAddress").Text = "";
+                Assert.False(find.Enabled);
+            });
+        }
+    }
+}
