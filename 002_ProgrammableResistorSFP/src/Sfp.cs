@@ -92,7 +92,7 @@ namespace ProgrammableResistorSFP
         private void sfp_LoadedState(object sender, EventArgs e)
         {
             // Restores a saved panel. Each saved channel resistance is split back into chain
-            // resistors and written straight to its output subunit.
+            // resistors and, on a card, written straight to its output subunit.
             _state = (State)SfpStateObject;
 
             // A state saved for a different card modification is rejected, so its channel count
@@ -126,7 +126,10 @@ namespace ProgrammableResistorSFP
                         }
                     }
 
-                    ((ResistorSubunit)_card.OutputSubunits[i]).WriteSubunit(new int[] { ~_temp1 });
+                    if (!_simulation)
+                    {
+                        ((ResistorSubunit)_card.OutputSubunits[i]).WriteSubunit(new int[] { ~_temp1 });
+                    }
                 }
 
                 if (groupBoxSwitches.Enabled)
@@ -137,6 +140,10 @@ namespace ProgrammableResistorSFP
                     {
                         IndicatorWidget _switch = (IndicatorWidget)tableLayoutPanel3.Controls.Find("switch" + (k + 1).ToString(), true)[0];
                         _switch.Value = (_currentSettings.SwitchesSettings[k] == true ? 1 : 0);
+                        if (_switchSubunit != null)
+                        {
+                            ((GeneralSwitchSubunit)_switchSubunit).OperateBit(k + 1, _currentSettings.SwitchesSettings[k]);
+                        }
                     }
 
                     groupBoxSwitches.Update();
@@ -210,6 +217,8 @@ namespace ProgrammableResistorSFP
 
             _currentSettings.Channels.Clear();
             _currentSettings.SwitchesSettings = null;
+            // The closed card's switches must not be operated by a later session.
+            _switchSubunit = null;
             // _resistorList is rebuilt lazily by fillResistorList only while it is null, so it
             // must be cleared here for a different card's chain length to take effect.
             _resistorList = null;
@@ -423,6 +432,7 @@ namespace ProgrammableResistorSFP
                     // Only the first word is read. Bit i reflects the state of switch i+1, so bit
                     // 0 is switch1 and bit 15 is switch16.
                     int[] outputData = ((GeneralSwitchSubunit)_switchSubunit).ViewSubunit();
+                    _currentSettings.SwitchesSettings = new bool[16];
 
                     for (int i = 0; i < 16; i++)
                     {
@@ -431,6 +441,7 @@ namespace ProgrammableResistorSFP
                         if ((outputData[0] & flag) != 0)
                         {
                             _switch.Value = 1;
+                            _currentSettings.SwitchesSettings[i] = true;
                         }
                         else
                         {
@@ -440,8 +451,6 @@ namespace ProgrammableResistorSFP
                         flag = flag << 1;
                     }
 
-                    // The settings array starts all false, whatever the hardware reported above.
-                    _currentSettings.SwitchesSettings = new bool[16];
                 }
             }
             catch (Exception ex)

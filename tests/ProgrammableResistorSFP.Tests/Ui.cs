@@ -124,14 +124,15 @@ namespace ProgrammableResistorSFP.Tests
         }
 
         /// <summary>
-        /// Runs the action; each modal window it opens is handed in turn to the next handler (none
-        /// left: closed). Returns each window's message, or its caption.
+        /// Runs the action; each modal window it opens is handed in turn to the next handler, then
+        /// closed if still open. Returns each window's message, or its caption.
         /// </summary>
         public static List<string> Dialogs(Action action, params Action<Form>[] handlers)
         {
             var seen = new List<string>();
             var pending = new Queue<Action<Form>>(handlers);
             var handled = new HashSet<Form>();
+            Exception failure = null;
             var timer = new System.Windows.Forms.Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
@@ -143,11 +144,18 @@ namespace ProgrammableResistorSFP.Tests
                 handled.Add(dialog);
                 var text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 seen.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-                if (pending.Count > 0)
+                try
                 {
-                    pending.Dequeue()(dialog);
+                    if (pending.Count > 0)
+                    {
+                        pending.Dequeue()(dialog);
+                    }
                 }
-                else
+                catch (Exception exc)
+                {
+                    failure = failure ?? exc;
+                }
+                if (dialog.Visible)
                 {
                     dialog.Close();
                 }
@@ -160,6 +168,10 @@ namespace ProgrammableResistorSFP.Tests
             finally
             {
                 timer.Dispose();
+            }
+            if (failure != null)
+            {
+                throw new Exception(failure.Message, failure);
             }
             return seen;
         }
