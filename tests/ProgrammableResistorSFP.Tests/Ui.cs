@@ -29,6 +29,8 @@ namespace ProgrammableResistorSFP.Tests
             var thread = new Thread(() =>
             {
                 Environment.CurrentDirectory = Folder;
+                // The pointer is kept off the window, so that it hovers over nothing.
+                Cursor.Position = new System.Drawing.Point(0, 0);
                 var form = new Sfp();
                 form.Shown += (s, e) =>
                 {
@@ -43,10 +45,13 @@ namespace ProgrammableResistorSFP.Tests
                     }
                     finally
                     {
-                        // The write debounce would go on invoking the closed window.
-                        Field<System.Timers.Timer>(form, "aTimer").Enabled = false;
-                        Pump(50);
-                        form.Close();
+                        if (!form.IsDisposed)
+                        {
+                            // The write debounce would go on invoking the closed window.
+                            Field<System.Timers.Timer>(form, "aTimer").Enabled = false;
+                            Pump(50);
+                            form.Close();
+                        }
                     }
                 };
                 Application.Run(form);
@@ -108,9 +113,9 @@ namespace ProgrammableResistorSFP.Tests
             return Field<ToolStripMenuItem>(form, name);
         }
 
-        public static void Raise(Control control, string method, EventArgs e)
+        public static void Raise(object control, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
         public static void Click(IndicatorWidget widget)
@@ -131,7 +136,8 @@ namespace ProgrammableResistorSFP.Tests
         {
             var seen = new List<string>();
             var pending = new Queue<Action<Form>>(handlers);
-            var handled = new HashSet<Form>();
+            // Windows already open are left to whoever opened them.
+            var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Exception failure = null;
             var timer = new System.Windows.Forms.Timer { Interval = 150 };
             timer.Tick += (s, e) =>
@@ -176,9 +182,12 @@ namespace ProgrammableResistorSFP.Tests
             return seen;
         }
 
-        public static Action<Form> Answer(DialogResult result)
+        /// <summary>
+        /// Clicks the message box's button of that caption.
+        /// </summary>
+        public static Action<Form> Answer(string button)
         {
-            return box => Field<Button[]>(box, "buttons").First(b => b.DialogResult == result).PerformClick();
+            return box => Field<Button[]>(box, "buttons").First(b => b != null && b.Text.Replace("&", "") == button).PerformClick();
         }
 
         /// <summary>
