@@ -90,7 +90,7 @@ namespace ProgrammableResistorSFP.Tests
                 fine.Value = 5;
                 Assert.Equal(105, Digits(form));
                 Assert.Equal(new[] { 1, 8, 32, 64 }, Checked(form));
-                WaitFor(() => Get<ProgressBar>(form, "_progressBar").Value == 100);
+                WaitFor(() => ((ChannelSettings)Field<ChannelsStates>(form, "_currentSettings").Channels[0]).CurrentResistance == 105);
 
                 coarse.Focus();
                 coarse.Value = 300;
