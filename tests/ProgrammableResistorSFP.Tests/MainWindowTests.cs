@@ -13,7 +13,10 @@ namespace ProgrammableResistorSFP.Tests
         {
             Run(form =>
             {
+                Assert.NotNull(Splash);
                 WaitFor(() => Field<SplashScreen>(typeof(SplashScreen), "screen") == null);
+                // The splash's thread leaves its message loop once the splash closes.
+                WaitFor(() => !Splash.Modal && Splash.IsDisposed);
                 Assert.Equal(new[] { "Demo", "PXI", "LXI" }, new[] { "radSimulation", "radPXI", "radLXI" }.Select(n => Get<RadioButton>(form, n).Text));
                 Assert.True(Get<RadioButton>(form, "radLXI").Checked);
                 var find = Get<Button>(form, "btnFindCards");

@@ -21,6 +21,11 @@ namespace ProgrammableResistorSFP.Tests
         public static string Folder => AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>
+        /// The splash screen that the last main window started with.
+        /// </summary>
+        public static SplashScreen Splash;
+
+        /// <summary>
         /// Runs the body once the main window is shown, then closes the window.
         /// </summary>
         public static void Run(Action<Sfp> body)
@@ -32,6 +37,7 @@ namespace ProgrammableResistorSFP.Tests
                 // The pointer is kept off the window, so that it hovers over nothing.
                 Cursor.Position = new System.Drawing.Point(0, 0);
                 var form = new Sfp();
+                Splash = Field<SplashScreen>(typeof(SplashScreen), "screen");
                 form.Shown += (s, e) =>
                 {
                     try

@@ -32,12 +32,12 @@ namespace Obnotra.SoftFrontPanel.Forms
         private Obnotra.SoftFrontPanel.Utility.PiProgressBar piProgressBar;
 
         /// <summary>
-        /// Runs on the splash thread. Close ends ShowDialog, which lets that thread finish.
+        /// Runs on the splash thread. Close hides the splash, which ends ShowDialog and lets
+        /// that thread dispose it and finish; disposing it here would keep ShowDialog running.
         /// </summary>
         void InternalCloseSplash()
         {
             this.Close();
-            this.Dispose();
         }
 
         void InternalState(string status)
@@ -50,9 +50,11 @@ namespace Obnotra.SoftFrontPanel.Forms
         /// </summary>
         private static void DoSplash()
         {
-            SplashScreen.screen = new SplashScreen();
-            SplashScreen.screen.TopMost = true;
-            SplashScreen.screen.ShowDialog();
+            using (SplashScreen splash = SplashScreen.screen = new SplashScreen())
+            {
+                splash.TopMost = true;
+                splash.ShowDialog();
+            }
         }
 
         public SplashScreen()
