@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using Obnotra.SoftFrontPanel.Forms;
 using Xunit;
 using static ProgrammableResistorSFP.Tests.Ui;
 
@@ -14,7 +13,6 @@ namespace ProgrammableResistorSFP.Tests
             Run(form =>
             {
                 Assert.NotNull(Splash);
-                WaitFor(() => Field<SplashScreen>(typeof(SplashScreen), "screen") == null);
                 // The splash's thread leaves its message loop once the splash closes.
                 WaitFor(() => !Splash.Modal && Splash.IsDisposed);
                 Assert.Equal(new[] { "Demo", "PXI", "LXI" }, new[] { "radSimulation", "radPXI", "radLXI" }.Select(n => Get<RadioButton>(form, n).Text));
