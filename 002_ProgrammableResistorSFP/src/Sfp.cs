@@ -753,18 +753,22 @@ namespace ProgrammableResistorSFP
 
             indicatorWidgetResistanceDigit.Value = indicatorWidgetKnobCoarse.Value + indicatorWidgetKnobFine.Value;
 
-            // Same clamp as on the coarse knob, but here the fine knob is moved.
-            if (indicatorWidgetResistanceDigit.Value <= 0)
+            // Same clamp and refresh as on the coarse knob, skipped too while chain items are
+            // clicked, but here the fine knob is moved.
+            if (!checkedListChain.Focused)
             {
-                indicatorWidgetKnobFine.Value = -indicatorWidgetKnobCoarse.Value;
-            }
+                if (indicatorWidgetResistanceDigit.Value <= 0)
+                {
+                    indicatorWidgetKnobFine.Value = -indicatorWidgetKnobCoarse.Value;
+                }
 
-            if (indicatorWidgetResistanceDigit.Value >= _maximumResistance)
-            {
-                indicatorWidgetKnobFine.Value = _maximumResistance - indicatorWidgetKnobCoarse.Value;
-            }
+                if (indicatorWidgetResistanceDigit.Value >= _maximumResistance)
+                {
+                    indicatorWidgetKnobFine.Value = _maximumResistance - indicatorWidgetKnobCoarse.Value;
+                }
 
-            updateCheckedList(indicatorWidgetResistanceDigit.Value);
+                updateCheckedList(indicatorWidgetResistanceDigit.Value);
+            }
            
             aTimer.Interval = 2;
             if (_sendCommand == true)

@@ -133,6 +133,14 @@ namespace ProgrammableResistorSFP.Tests
                 Assert.Equal(42, Digits(form));
                 chain.SetItemChecked(1, false);
                 Assert.Equal(40, Digits(form));
+                Widget(form, "indicatorWidgetKnobFine").Focus();
+                Widget(form, "indicatorWidgetKnobFine").Value = 3;
+                WaitFor(() => !Field<System.Timers.Timer>(form, "aTimer").Enabled);
+                chain.Focus();
+                chain.SetItemChecked(4, true);
+                Assert.Equal(59, Digits(form));
+                Assert.Equal(59, Widget(form, "indicatorWidgetKnobCoarse").Value);
+                Assert.Equal(new[] { 1, 2, 8, 16, 32 }, Checked(form));
             });
         }
 
