@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static ProgrammableResistorSFP.Tests.DemoTests;
@@ -36,10 +37,18 @@ namespace ProgrammableResistorSFP.Tests
             {
                 var address = Get<TextBox>(form, "txtIPAddress");
                 var menu = Field<ContextMenuStrip>(form, "cmsIpAddress");
-                // Each use opens the menu anew, which decides what is enabled.
+                // Each use opens the menu anew by a right-click, which decides what is enabled.
+                // Mono's own text box menu, if it came instead, would hold the click until closed.
                 ToolStripItem Open(string name)
                 {
-                    Raise(menu, "OnOpening", new CancelEventArgs());
+                    using (var timer = new Timer { Interval = 500, Enabled = true })
+                    {
+                        var own = Field<Menu>(address, "menu");
+                        timer.Tick += (s, e) => own.GetType().GetMethod("Hide", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(own, null);
+                        var click = Message.Create(address.Handle, 0x205, IntPtr.Zero, (IntPtr)(5 + (5 << 16)));
+                        address.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(address, new object[] { click });
+                    }
+                    Assert.True(menu.Visible);
                     return menu.Items[name];
                 }
                 address.Text = "127.0.0.1";

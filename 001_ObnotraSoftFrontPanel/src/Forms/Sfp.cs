@@ -647,6 +647,8 @@ namespace Obnotra.SoftFrontPanel.Forms
             // txtIPAddress
             // 
             this.txtIPAddress.ContextMenuStrip = this.cmsIpAddress;
+            // Mono gives a text box a menu of its own, which it shows in place of the strip.
+            this.txtIPAddress.ContextMenu = null;
             this.txtIPAddress.Location = new Point(160, 15);
             this.txtIPAddress.Name = "txtIPAddress";
             this.txtIPAddress.Size = new Size(170, 20);
