@@ -20,12 +20,13 @@ namespace ProgrammableResistorSFP.Tests
         }
 
         /// <summary>
-        /// Turns the coarse knob as a user does, focused, and waits for the value to be committed.
+        /// Turns a knob, the coarse one unless named, as a user does, focused, and waits for the
+        /// value to be committed.
         /// </summary>
-        public static void Turn(Sfp form, double value)
+        public static void Turn(Sfp form, double value, string knob = "indicatorWidgetKnobCoarse")
         {
-            Widget(form, "indicatorWidgetKnobCoarse").Focus();
-            Widget(form, "indicatorWidgetKnobCoarse").Value = value;
+            Widget(form, knob).Focus();
+            Widget(form, knob).Value = value;
             WaitFor(() => !Field<System.Timers.Timer>(form, "aTimer").Enabled);
         }
 
@@ -133,9 +134,7 @@ namespace ProgrammableResistorSFP.Tests
                 Assert.Equal(42, Digits(form));
                 chain.SetItemChecked(1, false);
                 Assert.Equal(40, Digits(form));
-                Widget(form, "indicatorWidgetKnobFine").Focus();
-                Widget(form, "indicatorWidgetKnobFine").Value = 3;
-                WaitFor(() => !Field<System.Timers.Timer>(form, "aTimer").Enabled);
+                Turn(form, 3, "indicatorWidgetKnobFine");
                 chain.Focus();
                 chain.SetItemChecked(4, true);
                 Assert.Equal(59, Digits(form));
