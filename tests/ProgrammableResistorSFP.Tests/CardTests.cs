@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Obnotra.Lxi;
+using Obnotra.Lxi.Communication;
 using Obnotra.Lxi.Piplx;
 using Xunit;
 using static ProgrammableResistorSFP.Tests.DemoTests;
@@ -18,12 +19,13 @@ namespace ProgrammableResistorSFP.Tests
         }
 
         /// <summary>
-        /// Opens a card of the local chassis as another client would and hands it to the action.
+        /// Opens a card of the local chassis, or of the one at the address, as another client would
+        /// and hands it to the action.
         /// </summary>
-        public static void OnCard(int bus, int device, System.Action<PiplxCard> action)
+        public static void OnCard(int bus, int device, System.Action<PiplxCard> action, string address = "")
         {
             var manager = new PiplxManager();
-            manager.Connect("", 0);
+            manager.Connect(address, 0);
             try
             {
                 var card = (PiplxCard)manager.Cards.First(c => ((PiplxCardInfo)c.Info).Bus == bus && ((PiplxCardInfo)c.Info).Device == device);
@@ -90,10 +92,21 @@ namespace ProgrammableResistorSFP.Tests
         [Fact]
         public void OpenPicksAmongSeveralDefinitionsReadsTheCardAndShowsItsStatus()
         {
-            Chassis(Card("40-295-001", 6, 1, 2, 10, false));
+            Chassis(Card("40-295-001", 6, 1, 2, 10, false), Card("40-290-121", 1, 1, 2, 8, true));
             OnCard(6, 1, card => card.OutputSubunits[0].WriteSubunit(new[] { ~5 }));
             Run(form =>
             {
+                // A card in use elsewhere is refused each time, and no connection is left open.
+                Get<TextBox>(form, "txtIPAddress").Text = "127.0.0.1";
+                Get<Button>(form, "btnFindCards").PerformClick();
+                OnCard(1, 1, card =>
+                {
+                    var open = Get<Button>(form, "btnOpen");
+                    Assert.Equal(new[] { "The card is in use by another client.", "The card is in use by another client." },
+                        Dialogs(() => { open.PerformClick(); open.PerformClick(); }));
+                    Assert.Equal(1, Discovery.Discover("", 0, 0, 0).Single().ClientsCount);
+                }, "127.0.0.1");
+
                 FindAndOpen(form, "radPXI", 0, picker =>
                 {
                     Get<ListBox>(picker, "lstCardTypes").SelectedItem = "40-295-001-HR";

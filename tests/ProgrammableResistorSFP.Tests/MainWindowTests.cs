@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Obnotra.SoftFrontPanel.Utility;
 using Xunit;
 using static ProgrammableResistorSFP.Tests.Ui;
 
@@ -23,6 +25,16 @@ namespace ProgrammableResistorSFP.Tests
                 Assert.True(find.Enabled);
                 Get<TextBox>(form, "txtIPAddress").Text = "";
                 Assert.False(find.Enabled);
+
+                // A status shows in the middle of the splash's ring, however often it is set.
+                using (var ring = new PiProgressBar { Size = new Size(52, 52) })
+                {
+                    ring.StatusInfo = "50%";
+                    ring.StatusInfo = "50%";
+                    var status = Field<Label>(ring, "lblStatus");
+                    Assert.Equal("50%", status.Text);
+                    Assert.Equal(new Point(26 - status.Width / 2, 26 - status.Height / 2), status.Location);
+                }
             });
         }
     }

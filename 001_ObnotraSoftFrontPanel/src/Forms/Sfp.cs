@@ -1108,7 +1108,7 @@ namespace Obnotra.SoftFrontPanel.Forms
                     }
                     // An empty address is passed outside LXI mode.
                     Manager.Connect((Mode == SfpMode.Lxi) ? txtIPAddress.Text : string.Empty,
-                        Config.Settings.DirectEchoPort);
+                        Config.Settings.DirectEchoTimeout);
                     if (Manager.CardsCount != 0)
                     {
                         for (i = 0; i < Manager.CardsCount; i += 1)
@@ -1341,6 +1341,19 @@ namespace Obnotra.SoftFrontPanel.Forms
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Open stays enabled while no card has opened. The manager connected above is then
+                // disconnected and dropped as after a search, and the next Open connects anew.
+                if (Manager != null && btnOpen.Enabled)
+                {
+                    try
+                    {
+                        Manager.Disconnect();
+                    }
+                    catch
+                    {
+                    }
+                    Manager = null;
+                }
             }
             finally
             {
@@ -1356,10 +1369,17 @@ namespace Obnotra.SoftFrontPanel.Forms
                 saveFileDialog.FileName = string.Empty;
                 CardModification = string.Empty;
                 // The card is closed before its manager disconnects. Any failure is swallowed so
-                // the controls are still reset and CardClosed is still raised.
+                // the manager still disconnects, the controls are still reset and CardClosed is
+                // still raised.
                 if (Card != null)
                 {
-                    Card.Close();
+                    try
+                    {
+                        Card.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     Card = null;
                 }
                 if (Manager != null)

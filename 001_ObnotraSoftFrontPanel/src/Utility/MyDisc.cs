@@ -29,8 +29,10 @@ namespace Obnotra.SoftFrontPanel.Utility
 
         public void PaintMe(Graphics g)
         {
-            SolidBrush clr = new SolidBrush(Color.FromArgb(this.alpha, this.fillColor));
-            g.FillEllipse(clr, location);
+            using (SolidBrush clr = new SolidBrush(Color.FromArgb(this.alpha, this.fillColor)))
+            {
+                g.FillEllipse(clr, location);
+            }
             // Each paint drops opacity by 10, so 255 reaches 0 within 26 paints.
             this.alpha -= 10;
 

@@ -153,8 +153,10 @@ namespace Obnotra.SoftFrontPanel.Utility
             set
             {
                 this.statusInfo = value;
-                this.lblStatus.Left -= this.lblStatus.Size.Width / 2;
-                this.lblStatus.Top -= this.lblStatus.Size.Height / 2;
+                this.lblStatus.Text = value;
+                // Centers the label in the ring, wherever it stood before.
+                this.lblStatus.Left = (int)center.X - this.lblStatus.Size.Width / 2;
+                this.lblStatus.Top = (int)center.Y - this.lblStatus.Size.Height / 2;
             }
             get { return this.statusInfo; }
         }
