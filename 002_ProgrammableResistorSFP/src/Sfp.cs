@@ -71,6 +71,8 @@ namespace ProgrammableResistorSFP
             // Controls stay disabled until a card or simulation is opened.
             enableControls(false);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
+            // The write reads and sets controls, so its ticks are raised on the window's thread.
+            aTimer.SynchronizingObject = this;
             aToolTipTimer.Elapsed += new ElapsedEventHandler(OnToolTipTimeEvent);
             SfpHelpFile = Properties.Resources.HELP_FILE_NAME;
             CardOpenned += new EventHandler(sfp_CardOpenned);
@@ -542,19 +544,19 @@ namespace ProgrammableResistorSFP
             {
                 _tempStr = "" + _value;
             }
-            else if ((_value > 0) && (_value < 1000))
+            else if ((_value >= 0) && (_value < 1000))
             {
                 _tempStr = "" + _value;
             }
-            else if ((_value > 1000) && (_value < 1000000))
+            else if ((_value >= 1000) && (_value < 1000000))
             {
                 _tempStr = (int)_value / 1000 + "k" + ((int)_value % 1000 < 100 ? 0 : ((int)_value % 1000));
             }
-            else if ((_value > 1000000) && (_value < 1000000000))
+            else if ((_value >= 1000000) && (_value < 1000000000))
             {
                 _tempStr = (int)_value / 1000000 + "M" + (((int)_value % 1000000) < 100 ? 0 : ((int)_value % 1000000));
             }
-            else if (_value > 1000000000)
+            else if (_value >= 1000000000)
             {
                 _tempStr = (int)_value / 1000000000 + "G" + (((int)_value % 1000000000) < 100 ? 0 : ((int)_value % 1000000000));
             }
@@ -697,8 +699,8 @@ namespace ProgrammableResistorSFP
 
         private delegate void SetValueCallback();
         /// <summary>
-        /// Runs on a timer thread. Control changes are marshalled to the UI thread through Invoke.
-        /// A write happens only once the bar reaches 100.
+        /// Runs on the window's thread, raised there by the timer or called directly. A write
+        /// happens only once the bar reaches 100.
         /// </summary>
         private void OnTimedEvent(Object source, ElapsedEventArgs e)
         {
@@ -791,7 +793,7 @@ namespace ProgrammableResistorSFP
 
             // Greedy fill from the largest resistor down. Each box is checked if its value still
             // fits in the remainder. With 1, 2, 4, 8 and 6, the boxes for 4 and 2 are checked. A
-            // remainder smaller than the smallest resistor keeps the loop repeating.
+            // remainder smaller than the smallest resistor is dropped, as when a state is loaded.
             while (resistance > 0)
             {
                 for (int i = 0; i < _resistorList.Length; i++)
@@ -805,6 +807,11 @@ namespace ProgrammableResistorSFP
                     {
                         checkedListChain.SetItemChecked(_indexList[i], false);
                     }
+                }
+
+                if (resistance < _resistorList[_indexList[_resistorList.Length - 1]])
+                {
+                    break;
                 }
             }
         }
@@ -997,6 +1004,12 @@ namespace ProgrammableResistorSFP
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The timers tick on threads of their own, so they are stopped with the window.
+            if (disposing)
+            {
+                aTimer.Dispose();
+                aToolTipTimer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Obnotra.Lxi;
 using Obnotra.Lxi.Communication;
@@ -137,8 +139,12 @@ namespace ProgrammableResistorSFP.Tests
             {
                 FindAndOpen(form, "radPXI", 0);
                 Assert.Equal(new double[] { 0, 1 }, Enumerable.Range(1, 2).Select(i => Widget(form, "switch" + i).Value));
-                Turn(form, 100);
+                var setters = new List<Thread>();
+                Widget(form, "indicatorWidgetResistanceDigit").ValueChanged += (s, e) => setters.Add(Thread.CurrentThread);
+                Turn(form, 100.25);
+                // The display then shows what the card holds, and only the window's thread sets it.
                 Assert.Equal(100, Digits(form));
+                Assert.All(setters, thread => Assert.Same(Thread.CurrentThread, thread));
                 Get<Button>(form, "buttonNextChannel").PerformClick();
                 Assert.Equal(9, Digits(form));
                 Click(Widget(form, "switch5"));

@@ -110,6 +110,11 @@ namespace ProgrammableResistorSFP.Tests
                 Key(coarse, Keys.Right);
                 Key(coarse, Keys.Right);
                 Assert.Equal(2, Digits(form));
+
+                // A part of an ohm that no resistor takes is left out of the chain.
+                coarse.Value = 100.25;
+                Assert.Equal(100.25, Digits(form));
+                Assert.Equal(new[] { 4, 32, 64 }, Checked(form));
             });
         }
 

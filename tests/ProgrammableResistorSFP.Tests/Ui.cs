@@ -65,7 +65,12 @@ namespace ProgrammableResistorSFP.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            // A window that stops answering fails its test instead of holding up the run.
+            if (!thread.Join(60000))
+            {
+                thread.Abort();
+                throw new TimeoutException("The window stopped answering.");
+            }
             if (error != null)
             {
                 throw new Exception(error.Message, error);
