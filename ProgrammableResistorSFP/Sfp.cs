@@ -240,11 +240,11 @@ namespace ProgrammableResistorSFP
                 // type, because _demo is read later even when hardware is present.
                 if ((Mode == SfpMode.Pxi) || (Mode == SfpMode.Lxi))
                 {
-                    for (int i = 0; i < Config.CardsDefinition.Cards.Count; i++)
+                    for (int i = 0; i < Config.CardsDefinition.Count; i++)
                     {
-                        if (((CardInfo)Config.CardsDefinition.Cards[i]).CardType.Equals(CardModification))
+                        if (Config.CardsDefinition[i].CardType.Equals(CardModification))
                         {
-                            string _str = ((CardInfo)Config.CardsDefinition.Cards[i]).Simulation.InnerXml;
+                            string _str = Config.CardsDefinition[i].Simulation.InnerXml;
                             _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_str, typeof(SimulationsXML));
                             break;
                         }
@@ -257,7 +257,7 @@ namespace ProgrammableResistorSFP
                 {
                     // In simulation mode the card definition is chosen by the combo-box index, not
                     // by the card modification.
-                    string _str = ((CardInfo)Config.CardsDefinition.Cards[this.cmbCards.SelectedIndex]).Simulation.InnerXml;
+                    string _str = Config.CardsDefinition[this.cmbCards.SelectedIndex].Simulation.InnerXml;
                     _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_str, typeof(SimulationsXML));
                     _simulation = true;
                     sfp_SimulationOpen(sender, e);

@@ -10,13 +10,6 @@ namespace Obnotra.SoftFrontPanel.Data
     [XmlRoot("cards-info", Namespace = "Obnotra.SoftFrontPanel.Data")]
     public class CardsInfo : List<CardInfo>
     {
-        /// <summary>
-        /// The list itself, under the name its readers use.
-        /// </summary>
-        public CardsInfo Cards
-        {
-            get { return this; }
-        }
     }
 
 }

@@ -1123,15 +1123,14 @@ namespace Obnotra.SoftFrontPanel.Forms
                             if (!cardModifications.ContainsKey(cardName))
                             {
                                 cardModifications.Add(cardName, new List<String>());
-                                for (var k = 0; k < Config.CardsDefinition.Cards.Count; k += 1)
+                                for (var k = 0; k < Config.CardsDefinition.Count; k += 1)
                                 {
                                     // This is a substring match. A found type "AB" collects
                                     // defined types "AB" and "AB-2", and any other type that
                                     // contains "AB" anywhere.
-                                    if (((CardInfo)Config.CardsDefinition.Cards[k]).CardType.Contains(cardName))
+                                    if (Config.CardsDefinition[k].CardType.Contains(cardName))
                                     {
-                                        cardModifications[cardName].Add(((CardInfo)Config.CardsDefinition
-                                                                                        .Cards[k]).CardType);
+                                        cardModifications[cardName].Add(Config.CardsDefinition[k].CardType);
                                     }
                                 }
                             }
@@ -1242,14 +1241,14 @@ namespace Obnotra.SoftFrontPanel.Forms
                     {
                         EnableDisableControls(SfpAction.SimulationSelected);
                         Mode = SfpMode.Simulation;
-                        for (var i = 0; i < Config.CardsDefinition.Cards.Count; i += 1)
+                        for (var i = 0; i < Config.CardsDefinition.Count; i += 1)
                         {
                             // Only definitions with non-empty simulation XML are offered in demo
                             // mode.
-                            if (((CardInfo)Config.CardsDefinition.Cards[i]).Simulation.InnerXml != "")
+                            if (Config.CardsDefinition[i].Simulation.InnerXml != "")
                             {
                                 cmbCards.Items.Add(
-                                    $"{((CardInfo)Config.CardsDefinition.Cards[i]).CardType} {Resources.DemoCaption}");
+                                    $"{Config.CardsDefinition[i].CardType} {Resources.DemoCaption}");
                             }
                         }
                         if (cmbCards.Items.Count > 0)
