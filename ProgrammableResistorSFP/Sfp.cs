@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Timers;
 using System.Threading;
 using System.Windows.Forms;
-using System.Timers;
 using Obnotra.SoftFrontPanel.Forms;
 using Obnotra.SoftFrontPanel.Data;
 using Obnotra.Lxi;
@@ -104,33 +103,33 @@ namespace ProgrammableResistorSFP
                 for (int i = 0; i < _state.Channels.Channels.Count; i++)
                 {
                     _currentSettings.Channels[i] = (ChannelSettings)_state.Channels.Channels[i];
-                    double _data = ((ChannelSettings)_currentSettings.Channels[i]).CurrentResistance;
-                    int _temp1 = 0;
+                    double _remainder = ((ChannelSettings)_currentSettings.Channels[i]).CurrentResistance;
+                    int _bits = 0;
                     // Mask bit for the largest chain resistor. The loop walks downward from it,
                     // one bit per resistor.
-                    int _temp2 = (int)Math.Pow(2, _resistorList.Length - 1);
+                    int _mask = (int)Math.Pow(2, _resistorList.Length - 1);
 
                     // Greedy split from the largest resistor down. With a chain of 1, 2, 4, 8 and
-                    // a stored value of 11, it takes 8, 2 and 1, so _temp1 = 0b1011.
+                    // a stored value of 11, it takes 8, 2 and 1, so _bits = 0b1011.
                     for (int j = _resistorList.Length - 1; j >= 0; j--)
                     {
-                        // The _data != 0 test stops taking resistors once the value is used up.
-                        // Any remainder smaller than the smallest resistor is dropped.
-                        if ((_resistorList[j] <= _data) && (_data != 0))
+                        // The _remainder != 0 test stops taking resistors once the value is used
+                        // up. Any remainder smaller than the smallest resistor is dropped.
+                        if ((_resistorList[j] <= _remainder) && (_remainder != 0))
                         {
-                            _data -= _resistorList[j];
-                            _temp1 |= _temp2;
-                            _temp2 >>= 1;
+                            _remainder -= _resistorList[j];
+                            _bits |= _mask;
+                            _mask >>= 1;
                         }
                         else
                         {
-                            _temp2 >>= 1;
+                            _mask >>= 1;
                         }
                     }
 
                     if (!_simulation)
                     {
-                        ((ResistorSubunit)_card.OutputSubunits[i]).WriteSubunit(new int[] { ~_temp1 });
+                        ((ResistorSubunit)_card.OutputSubunits[i]).WriteSubunit(new int[] { ~_bits });
                     }
                 }
 
@@ -141,7 +140,7 @@ namespace ProgrammableResistorSFP
                     for (int k = 0; k < _currentSettings.SwitchesSettings.Length; k++)
                     {
                         IndicatorWidget _switch = (IndicatorWidget)tableLayoutPanel3.Controls.Find("switch" + (k + 1).ToString(), true)[0];
-                        _switch.Value = (_currentSettings.SwitchesSettings[k] == true ? 1 : 0);
+                        _switch.Value = (_currentSettings.SwitchesSettings[k] ? 1 : 0);
                         if (_switchSubunit != null)
                         {
                             ((GeneralSwitchSubunit)_switchSubunit).OperateBit(k + 1, _currentSettings.SwitchesSettings[k]);
@@ -178,8 +177,7 @@ namespace ProgrammableResistorSFP
 
             for (int i = 0; i < _channelsCount; i++)
             {
-                ChannelSettings _channel = ((ChannelSettings)_currentSettings.Channels[i]);
-                _state.Channels.Channels.Add(_channel);
+                _state.Channels.Channels.Add(_currentSettings.Channels[i]);
             }
 
             _state.Channels.SwitchesSettings = _currentSettings.SwitchesSettings;
@@ -201,7 +199,7 @@ namespace ProgrammableResistorSFP
         private void sfp_CardIdentity(Card card, ref IDictionary<string, object> data)
         {
             data["CardType"] = ((PiplxCardInfo)card.Info).TypeCode;
-            data["CardCaption"] = string.Format("{0} [Bus: {1}, Device: {2}]", (string)data["CardType"], ((PiplxCardInfo)card.Info).Bus, ((PiplxCardInfo)card.Info).Device);
+            data["CardCaption"] = string.Format("{0} [Bus: {1}, Device: {2}]", data["CardType"], ((PiplxCardInfo)card.Info).Bus, ((PiplxCardInfo)card.Info).Device);
         }              
 
         void sfp_CardClosed(object sender, EventArgs e)
@@ -275,7 +273,7 @@ namespace ProgrammableResistorSFP
             _selectedChannel = 1;
             _channelsCount = _demo.ChannelsInformation.Channels.Count;
 
-            if (groupBoxSwitches.Enabled == true)
+            if (groupBoxSwitches.Enabled)
             {
                 // The switch settings array exists only when the switch group is enabled.
                 // switch_MouseClick writes into it without checking.
@@ -343,12 +341,11 @@ namespace ProgrammableResistorSFP
         {
             IndicatorWidget _indicatorWidget = sender as IndicatorWidget;
             PerpetuumSoft.Instrumentation.Model.Element _element = _indicatorWidget.GetElementAt(e.X, e.Y);
-            string _name;
-            _name = _element.Name;
+            string _name = _element.Name;
 
             try
             {
-                if (_name.Contains("Frame") == true)
+                if (_name.Contains("Frame"))
                 {
                     this.Cursor = System.Windows.Forms.Cursors.Hand;
                 }
@@ -475,7 +472,7 @@ namespace ProgrammableResistorSFP
                 }
             }
 
-            if (_simulation == true)
+            if (_simulation)
             {
                 // Simulation passes a bit count of 0 to setKnobsETC and takes the value from the
                 // stored channel settings instead of reading the card.
@@ -508,7 +505,7 @@ namespace ProgrammableResistorSFP
 
         private void setCustomLabels()
         {
-            double _tempLabel = 0;
+            double _labelValue = 0;
             // Eleven labels are placed evenly from 0 to the maximum. For a maximum of 1000 they
             // fall at 0, 100, 200 and so on up to 1000.
             double _step = _maximumResistance / 10;
@@ -517,9 +514,9 @@ namespace ProgrammableResistorSFP
 
             for (int i = 0; i <= 10; i++)
             {
-                _tempLabel = _step * i;
+                _labelValue = _step * i;
                 ((PerpetuumSoft.Instrumentation.Model.CustomLabels)indicatorWidgetKnobCoarse.Instrument.GetByName("CustomLabels")).Labels
-                    .Add(new PerpetuumSoft.Instrumentation.Model.TextItem(_tempLabel, getFormatedResistorValue(_tempLabel)));
+                    .Add(new PerpetuumSoft.Instrumentation.Model.TextItem(_labelValue, getFormatedResistorValue(_labelValue)));
             }
         }
 
@@ -530,54 +527,54 @@ namespace ProgrammableResistorSFP
         /// </summary>
         private string getFormatedResistorValue(double _value)
         {
-            string _tempStr = "";
+            string _text = "";
 
             if (_value < -1000000)
             {
-                _tempStr = (int)_value / 1000000 + "M" + (((int)_value % 1000000) < 100 ? 0 : ((int)_value % 1000000));
+                _text = (int)_value / 1000000 + "M" + (((int)_value % 1000000) < 100 ? 0 : ((int)_value % 1000000));
             }
             else if ((_value > -1000000) && (_value < -1000))
             {
-                _tempStr = (int)_value / 1000 + "k" + ((int)_value % 1000 < 100 ? 0 : ((int)_value % 1000));
+                _text = (int)_value / 1000 + "k" + ((int)_value % 1000 < 100 ? 0 : ((int)_value % 1000));
             }
             else if ((_value > -1000) && (_value < 0))
             {
-                _tempStr = "" + _value;
+                _text = "" + _value;
             }
             else if ((_value >= 0) && (_value < 1000))
             {
-                _tempStr = "" + _value;
+                _text = "" + _value;
             }
             else if ((_value >= 1000) && (_value < 1000000))
             {
-                _tempStr = (int)_value / 1000 + "k" + ((int)_value % 1000 < 100 ? 0 : ((int)_value % 1000));
+                _text = (int)_value / 1000 + "k" + ((int)_value % 1000 < 100 ? 0 : ((int)_value % 1000));
             }
             else if ((_value >= 1000000) && (_value < 1000000000))
             {
-                _tempStr = (int)_value / 1000000 + "M" + (((int)_value % 1000000) < 100 ? 0 : ((int)_value % 1000000));
+                _text = (int)_value / 1000000 + "M" + (((int)_value % 1000000) < 100 ? 0 : ((int)_value % 1000000));
             }
             else if (_value >= 1000000000)
             {
-                _tempStr = (int)_value / 1000000000 + "G" + (((int)_value % 1000000000) < 100 ? 0 : ((int)_value % 1000000000));
+                _text = (int)_value / 1000000000 + "G" + (((int)_value % 1000000000) < 100 ? 0 : ((int)_value % 1000000000));
             }
-            string[] _temp = _tempStr.Split(new char[]{ 'k', 'M', 'G' });
+            string[] _parts = _text.Split(new char[]{ 'k', 'M', 'G' });
 
-            if (_temp.Length > 1 )
+            if (_parts.Length > 1 )
             {
                 // A zero part after the suffix is dropped together with its digits, leaving the
                 // letter.
-                if ((int.Parse(_temp[1]) == 0))
+                if ((int.Parse(_parts[1]) == 0))
                 {
-                    _tempStr = _tempStr.Substring(0, _tempStr.Length - _temp[1].Length);
+                    _text = _text.Substring(0, _text.Length - _parts[1].Length);
                 }
-                else if (_temp[1].Length > 1)
+                else if (_parts[1].Length > 1)
                 {
                     // Keeps only the first digit after the suffix.
-                    _tempStr = _tempStr.Substring(0, _tempStr.Length - (_temp[1].Length - 1));
+                    _text = _text.Substring(0, _text.Length - (_parts[1].Length - 1));
                 }
             }
             
-            return _tempStr;
+            return _text;
         }
 
         private void fillResistorList()
@@ -617,12 +614,12 @@ namespace ProgrammableResistorSFP
         /// </summary>
         private void getIndexList()
         {
-            double[] _tempList = new double[_resistorList.Length];
+            double[] _values = new double[_resistorList.Length];
             _indexList = new int[_resistorList.Length];
 
             for (int i = 0; i < _resistorList.Length; i++)
             {
-                _tempList[i] = _resistorList[i];
+                _values[i] = _resistorList[i];
                 _indexList[i] = i;
             }
 
@@ -632,11 +629,11 @@ namespace ProgrammableResistorSFP
                 {
                     // Bubble sort in descending order. The index array is swapped in step with the
                     // values so that positions still point into _resistorList.
-                    if (_tempList[k] < _tempList[k + 1])
+                    if (_values[k] < _values[k + 1])
                     {
-                        double _tempDouble = _tempList[k];
-                        _tempList[k] = _tempList[k + 1];
-                        _tempList[k + 1] = _tempDouble;
+                        double _tempDouble = _values[k];
+                        _values[k] = _values[k + 1];
+                        _values[k + 1] = _tempDouble;
 
                         int _tempInt = _indexList[k];
                         _indexList[k] = _indexList[k + 1];
@@ -675,7 +672,7 @@ namespace ProgrammableResistorSFP
             // The timer runs every 2 ms. Each tick adds 20 to the bar, so a write follows about
             // five ticks after the last knob change.
             aTimer.Interval = 2;
-            if (_sendCommand == true)
+            if (_sendCommand)
             {
                 aTimer.Enabled = true;       
             }
@@ -706,8 +703,7 @@ namespace ProgrammableResistorSFP
         {
             if (_progressBar.Value != 100 )
             {
-                SetValueCallback _setProgress = new SetValueCallback(setValue);
-                Invoke(_setProgress);
+                Invoke(new SetValueCallback(setValue));
             }
             else
             {
@@ -719,7 +715,7 @@ namespace ProgrammableResistorSFP
                 ((ChannelSettings)_currentSettings.Channels[_selectedChannel - 1]).CurrentResistance = _resistance;
                 _currentResistance = _resistance;
 
-                if (_simulation == false)
+                if (!_simulation)
                 {
                     try
                     {
@@ -730,15 +726,13 @@ namespace ProgrammableResistorSFP
                         // card actually holds.
                         _resistanceData = _resistorSubunit.ViewSubunit();
 
-                        SetValueCallback _setValue = new SetValueCallback(getResistanceFromData);
-                        Invoke(_setValue);
+                        Invoke(new SetValueCallback(getResistanceFromData));
 
                         // The resistance rebuilt from the readback replaces the requested value in
                         // the display.
                         indicatorWidgetResistanceDigit.Value = _currentResistance;
                         
-                        _setValue = new SetValueCallback(setValue);
-                        Invoke(_setValue);
+                        Invoke(new SetValueCallback(setValue));
                     }
                     catch (Exception ex)
                     {
@@ -773,7 +767,7 @@ namespace ProgrammableResistorSFP
             }
            
             aTimer.Interval = 2;
-            if (_sendCommand == true)
+            if (_sendCommand)
             {
                 aTimer.Enabled = true;			
             }
@@ -820,18 +814,18 @@ namespace ProgrammableResistorSFP
         {           
             // Check changes caused by loading or readback are ignored. Only user clicks while
             // commands are enabled adjust the running total.
-            if(_sendCommand == true)
+            if(_sendCommand)
             {
                 // The item text is the resistor value, so it must stay a parsable number.
-                double _tempValue = double.Parse(checkedListChain.Items[e.Index].ToString());
+                double _resistorValue = double.Parse(checkedListChain.Items[e.Index].ToString());
             
                 if (e.NewValue == CheckState.Checked)
                 {
-                    _currentResistance += _tempValue;
+                    _currentResistance += _resistorValue;
                 }
                 else
                 {
-                    _currentResistance -= _tempValue;
+                    _currentResistance -= _resistorValue;
                 }
 
                 // If a knob has focus, it is the source of the change and is not moved. Otherwise
@@ -848,32 +842,32 @@ namespace ProgrammableResistorSFP
         {
             IndicatorWidget _indicatorWidget = sender as IndicatorWidget;
             // Toggles the switch. A widget at 1 turns off, otherwise it turns on.
-            _newValue = (_indicatorWidget.Value == 1 ? false : true);
+            _newValue = (_indicatorWidget.Value != 1);
             
             if (_switchSubunit != null)
             {                
-                ((GeneralSwitchSubunit)_switchSubunit).OperateBit(int.Parse(_indicatorWidget.Name.ToString().Substring(_indicatorWidget.Name.ToString().IndexOf('h') + 1)), _newValue);
+                ((GeneralSwitchSubunit)_switchSubunit).OperateBit(int.Parse(_indicatorWidget.Name.Substring(_indicatorWidget.Name.IndexOf('h') + 1)), _newValue);
             }
 
-            _indicatorWidget.Value = ((_newValue == true) ? 1 : 0);
+            _indicatorWidget.Value = (_newValue ? 1 : 0);
             // The same number minus one indexes the settings array, so switch1 maps to element 0.
-            _currentSettings.SwitchesSettings[int.Parse(_indicatorWidget.Name.ToString().Substring(_indicatorWidget.Name.ToString().IndexOf('h') + 1)) - 1] = _newValue;
+            _currentSettings.SwitchesSettings[int.Parse(_indicatorWidget.Name.Substring(_indicatorWidget.Name.IndexOf('h') + 1)) - 1] = _newValue;
         }
 
         private int[] getDataFromResistace(double resistance)
         {
             int data = 0;
-            int temp = 1;
+            int mask = 1;
 
             // Builds one bit per chain item, with bit i for item i. A set bit means the item is
             // unchecked, which removes that resistor from the chain.
             for (int i = 0; i < checkedListChain.Items.Count; i++)
             {
-                if (checkedListChain.GetItemChecked(i) == false)
+                if (!checkedListChain.GetItemChecked(i))
                 {
-                    data |= temp;
+                    data |= mask;
                 }
-                temp <<= 1;
+                mask <<= 1;
             }
 
             return new int[] { data };
@@ -890,26 +884,26 @@ namespace ProgrammableResistorSFP
                 return;
             }
 
-            double _tempData = 0;
-            int temp = 1;
+            double _resistance = 0;
+            int mask = 1;
 
             for (int i = 0; i < checkedListChain.Items.Count; i++)
             {
                 // A cleared bit means the resistor is in the chain, the inverse of the written
                 // convention. Its value is added to the total.
-                if ((_resistanceData[0] & temp) == 0)
+                if ((_resistanceData[0] & mask) == 0)
                 {
                     checkedListChain.SetItemChecked(i, true);
-                    _tempData += double.Parse(checkedListChain.Items[i].ToString());
+                    _resistance += double.Parse(checkedListChain.Items[i].ToString());
                 }
                 else
                 {
                     checkedListChain.SetItemChecked(i, false);
                 }
-                temp <<= 1;
+                mask <<= 1;
             }
 
-            _currentResistance = _tempData;
+            _currentResistance = _resistance;
         }
 
         /// <summary>
@@ -918,35 +912,35 @@ namespace ProgrammableResistorSFP
         /// </summary>
         private double getResistanceFromData(int[] data)
         {
-            double _tempData = 0;
-            int temp = 1;
+            double _resistance = 0;
+            int mask = 1;
 
             for (int i = 0; i < checkedListChain.Items.Count; i++)
             {
-                if ((data[0] & temp) == 0)
+                if ((data[0] & mask) == 0)
                 {
                     // Selecting and then deselecting the item around the check leaves the
                     // selection unchanged afterwards.
                     checkedListChain.SetSelected(i, true);
                     checkedListChain.SetItemChecked(i, true);
-                    _tempData += double.Parse(checkedListChain.Items[i].ToString());
+                    _resistance += double.Parse(checkedListChain.Items[i].ToString());
                     checkedListChain.SetSelected(i, false);
                 }
                 else
                 {
                     checkedListChain.SetItemChecked(i, false);
                 }
-                temp <<= 1;
+                mask <<= 1;
             }
 
-            return _tempData;
+            return _resistance;
         }
 
         private void indicatorWidget_MouseHover(object sender, EventArgs e)
         {
             // After a tip has been shown, no new one starts until the pointer leaves the control
             // and the flag is reset.
-            if(_tooltipDisplayed == false)
+            if(!_tooltipDisplayed)
             {
                 IndicatorWidget _indicatorWidget = sender as IndicatorWidget;
                 string _name = _indicatorWidget.Name;
@@ -967,8 +961,7 @@ namespace ProgrammableResistorSFP
 
         private void OnToolTipTimeEvent(Object source, ElapsedEventArgs e)
         {
-            SetValueCallback _showToolTip = new SetValueCallback(ShowToolTip);
-            Invoke(_showToolTip);
+            Invoke(new SetValueCallback(ShowToolTip));
         }
 
         private void ShowToolTip() 
