@@ -243,7 +243,7 @@ namespace Obnotra.SoftFrontPanel.Forms
                     txtIPAddress.Enabled = true;
                     btnExploreIP.Enabled = true;
                     // Searching over the network needs a non-empty address.
-                    btnFindCards.Enabled = ((!txtIPAddress.Text.Equals(string.Empty)));
+                    btnFindCards.Enabled = !txtIPAddress.Text.Equals(string.Empty);
                     cmbCards.Enabled = false;
                     cmbCards.Items.Clear();
                     btnStatus.Enabled = false;
@@ -341,7 +341,6 @@ namespace Obnotra.SoftFrontPanel.Forms
                     btnFindCards.Enabled = false;
                     cmbCards.Items.Clear();
                     btnOpen.Enabled = true;
-                    cmbCards.Items.Clear();
                     break;
 
                 case SfpAction.CardSimulationClosed:
@@ -1435,7 +1434,7 @@ namespace Obnotra.SoftFrontPanel.Forms
             rad_CheckedChanged(null, null);
             cmiUndo.Enabled = true;
 
-            if ((txtIPAddress.Text != String.Empty))
+            if (txtIPAddress.Text != String.Empty)
             {
                 btnFindCards.Enabled = true;
                 cmiCopy.Enabled = true;

@@ -18,11 +18,11 @@ namespace Obnotra.SoftFrontPanel.Utility
         #endregion
 
         /// <summary>
-        /// core is the property name. Sorting starts ascending.
+        /// sortProperty is the property name. Sorting starts ascending.
         /// </summary>
-        public PiDeviceComparer(string core)
+        public PiDeviceComparer(string sortProperty)
         {
-            this.sortProperty = core;
+            this.sortProperty = sortProperty;
             this.sortAscDirection = true;
         }
 

@@ -17,13 +17,13 @@ namespace Obnotra.SoftFrontPanel.Utility
         /// <summary>
         /// pi / 180.
         /// </summary>
-        private const double k = 0.017453292519943295; // radian per degree
+        private const double k = Math.PI / 180; // radian per degree
         private int radius = 15;
         private const int steps = 10;
         /// <summary>
         /// 360 / steps, so the 10 discs are spaced evenly around a full circle.
         /// </summary>
-        private const double beta = 36 * k;
+        private const double beta = 360 / steps * k;
 
         private Color baseColor = Color.RoyalBlue;
         private string statusInfo = String.Empty;
