@@ -242,8 +242,8 @@ namespace ProgrammableResistorSFP
                     {
                         if (Config.CardsDefinition[i].CardType.Equals(CardModification))
                         {
-                            string _str = Config.CardsDefinition[i].Simulation.InnerXml;
-                            _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_str, typeof(SimulationsXML));
+                            string _simulationXml = Config.CardsDefinition[i].Simulation.InnerXml;
+                            _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_simulationXml, typeof(SimulationsXML));
                             break;
                         }
                     }
@@ -255,8 +255,8 @@ namespace ProgrammableResistorSFP
                 {
                     // In simulation mode the card definition is chosen by the combo-box index, not
                     // by the card modification.
-                    string _str = Config.CardsDefinition[this.cmbCards.SelectedIndex].Simulation.InnerXml;
-                    _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_str, typeof(SimulationsXML));
+                    string _simulationXml = Config.CardsDefinition[this.cmbCards.SelectedIndex].Simulation.InnerXml;
+                    _demo = (SimulationsXML)ConfigurationManager.LoadDataStr(_simulationXml, typeof(SimulationsXML));
                     _simulation = true;
                     sfp_SimulationOpen(sender, e);
                 }

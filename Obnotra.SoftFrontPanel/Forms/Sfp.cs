@@ -1261,19 +1261,19 @@ namespace Obnotra.SoftFrontPanel.Forms
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            String s;
+            String caption;
             String cardName;
 
             try
             {
                 Cursor = Cursors.WaitCursor;
 
-                s = cmbCards.Text.Trim();
+                caption = cmbCards.Text.Trim();
                 // The card type key is the first space-separated word of the caption. Demo
                 // captions are built as "type demo-text". Found cards rely on their caption
                 // starting with the same type that keys cardModifications; otherwise the lookup
                 // below throws and the message box shows the error.
-                cardName = s.Split(new char[] { ' ' })[0].Trim();
+                cardName = caption.Split(new char[] { ' ' })[0].Trim();
 
                 if (Mode == SfpMode.Simulation)
                 {
